@@ -1,0 +1,6 @@
+namespace Sebarf.Core.Interfaces
+{
+    public interface IRequestHandlerEngineImpl
+    {
+    }
+}

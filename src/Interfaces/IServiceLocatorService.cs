@@ -1,0 +1,11 @@
+namespace Sebarf.Core.Interfaces
+{
+    public interface IServiceLocatorService
+    {
+        T GetRegisteredService<T>();
+
+        T[] GetRegisteredServices<T>();
+
+        bool IsServiceAvailable<T>();
+    }
+}

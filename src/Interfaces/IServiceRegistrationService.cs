@@ -1,0 +1,7 @@
+namespace Sebarf.Core.Interfaces
+{
+    public interface IServiceRegistrationService
+    {
+        void RegisterService<T>(T service);
+    }
+}

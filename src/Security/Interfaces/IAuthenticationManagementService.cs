@@ -1,0 +1,7 @@
+namespace Sebarf.Security.Interfaces
+{
+    public interface IAuthenticationManagementService
+    {
+        bool IsAuthenticated();
+    }
+}

@@ -1,0 +1,9 @@
+using Sebarf.Core.Interfaces;
+
+namespace Sebarf.Services.Interfaces
+{
+    public interface IRequestHandlerEngineLocatorService
+    {
+        IRequestHandlerEngine GetLocalEngine();
+    }
+}

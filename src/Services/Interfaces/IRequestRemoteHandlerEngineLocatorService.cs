@@ -1,0 +1,11 @@
+using Sebarf.Core.Interfaces;
+
+namespace Sebarf.Services.Interfaces
+{
+    public interface IRequestRemoteHandlerEngineLocatorService
+    {
+        IRequestHandlerEngine GetRemoteEngine();
+
+        void SetRemoteEngine(IRequestHandlerEngine engine);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Sebarf.Services.Interfaces
+{
+    public abstract class Service
+    {
+    }
+}

@@ -2,6 +2,7 @@ using System;
 using Sebarf.Core;
 using Sebarf.Core.Interfaces;
 using Sebarf.Core.Internal;
+using Sebarf.Example;
 using Sebarf.Security;
 using Sebarf.Security.Interfaces;
 using Sebarf.Services;
@@ -14,7 +15,7 @@ namespace Sebarf.Tests
     {
         static object Process(IRequestHandlerEngine engine, string text)
         {
-            return engine.Process(new TestRequest(text));
+            return engine.Process(new TextRequest(text));
         }
 
         static UnableToProcessRequestReturnValue.Reason ReasonOf(object result)

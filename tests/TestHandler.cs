@@ -1,5 +1,6 @@
 using System;
 using Sebarf.Core.Interfaces;
+using Sebarf.Example;
 
 namespace Sebarf.Tests
 {
@@ -26,7 +27,7 @@ namespace Sebarf.Tests
         public bool CanHandleRequest(IRequest request)
         {
             this.Asked++;
-            return this.AcceptedText == null || this.AcceptedText == ((TestRequest)request).Text;
+            return this.AcceptedText == null || this.AcceptedText == ((TextRequest)request).Text;
         }
 
         public object ProcessRequest(IRequest request, IServiceLocatorService serviceLocator)
